@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace ProfileStatsViewer
+{
+    public partial class ProfileStatsViewer : Form
+    {
+    }
+
+}
