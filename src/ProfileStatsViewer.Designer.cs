@@ -440,10 +440,12 @@ namespace ProfileStatsViewer
             dataGridView1.DataSource = null;
             dataGridView1.AutoGenerateColumns = true;
             dataGridView1.DataSource = list;
+            dataGridView1_RowsAdded(dataGridView1, null); // Mono raises no RowsAdded for bound rows
             dataGridView1.AutoResizeColumns();
             foreach (DataGridViewColumn col in dataGridView1.Columns)
             {
                 col.SortMode = DataGridViewColumnSortMode.Programmatic;
+                col.ReadOnly = false; // Mono makes the columns of a bound List<T> read-only
             }
         }
 
