@@ -40,7 +40,7 @@ namespace ProfileStatsViewer
             this.PerCharacterCheckBox = new System.Windows.Forms.CheckBox();
             this.ProfileCheckBox = new System.Windows.Forms.CheckBox();
             this.AuthorityCheckBox = new System.Windows.Forms.CheckBox();
-            this.StockMarketCheckBox = new System.Windows.Forms.CheckBox();
+            this.CommunityCheckBox = new System.Windows.Forms.CheckBox();
             this.FilterText = new System.Windows.Forms.TextBox();
             this.FilterBox = new System.Windows.Forms.ComboBox();
             this.ClearFilterButton = new System.Windows.Forms.Button();
@@ -133,19 +133,19 @@ namespace ProfileStatsViewer
             this.AuthorityCheckBox.UseVisualStyleBackColor = true;
             this.AuthorityCheckBox.CheckStateChanged += new System.EventHandler(this.PerCharacterCheckBox_CheckedChanged);
             // 
-            // StockMarketCheckBox
+            // CommunityCheckBox
             // 
-            this.StockMarketCheckBox.AutoSize = true;
-            this.StockMarketCheckBox.Checked = true;
-            this.StockMarketCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.StockMarketCheckBox.Location = new System.Drawing.Point(446, 13);
-            this.StockMarketCheckBox.Name = "StockMarketCheckBox";
-            this.StockMarketCheckBox.Size = new System.Drawing.Size(77, 17);
-            this.StockMarketCheckBox.TabIndex = 14;
-            this.StockMarketCheckBox.Text = "Community";
-            this.StockMarketCheckBox.ThreeState = true;
-            this.StockMarketCheckBox.UseVisualStyleBackColor = true;
-            this.StockMarketCheckBox.CheckStateChanged += new System.EventHandler(this.PerCharacterCheckBox_CheckedChanged);
+            this.CommunityCheckBox.AutoSize = true;
+            this.CommunityCheckBox.Checked = true;
+            this.CommunityCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.CommunityCheckBox.Location = new System.Drawing.Point(446, 13);
+            this.CommunityCheckBox.Name = "CommunityCheckBox";
+            this.CommunityCheckBox.Size = new System.Drawing.Size(77, 17);
+            this.CommunityCheckBox.TabIndex = 14;
+            this.CommunityCheckBox.Text = "Community";
+            this.CommunityCheckBox.ThreeState = true;
+            this.CommunityCheckBox.UseVisualStyleBackColor = true;
+            this.CommunityCheckBox.CheckStateChanged += new System.EventHandler(this.PerCharacterCheckBox_CheckedChanged);
             // 
             // FilterText
             // 
@@ -232,7 +232,7 @@ namespace ProfileStatsViewer
             this.Controls.Add(this.ClearFilterButton);
             this.Controls.Add(this.FilterBox);
             this.Controls.Add(this.FilterText);
-            this.Controls.Add(this.StockMarketCheckBox);
+            this.Controls.Add(this.CommunityCheckBox);
             this.Controls.Add(this.AuthorityCheckBox);
             this.Controls.Add(this.ProfileCheckBox);
             this.Controls.Add(this.dataGridView1);
@@ -254,7 +254,7 @@ namespace ProfileStatsViewer
         private System.Windows.Forms.CheckBox PerCharacterCheckBox;
         private System.Windows.Forms.CheckBox ProfileCheckBox;
         private System.Windows.Forms.CheckBox AuthorityCheckBox;
-        private System.Windows.Forms.CheckBox StockMarketCheckBox;
+        private System.Windows.Forms.CheckBox CommunityCheckBox;
         private System.Windows.Forms.TextBox FilterText;
         private System.Windows.Forms.ComboBox FilterBox;
         private System.Windows.Forms.Button ClearFilterButton;
@@ -296,9 +296,9 @@ namespace ProfileStatsViewer
             {
                 list = list.Where(x => x.IsAuthority == (AuthorityCheckBox.CheckState == CheckState.Indeterminate)).ToList();
             }
-            if (StockMarketCheckBox.CheckState != CheckState.Checked)
+            if (CommunityCheckBox.CheckState != CheckState.Checked)
             {
-                list = list.Where(x => x.IsCommunity == (StockMarketCheckBox.CheckState == CheckState.Indeterminate)).ToList();
+                list = list.Where(x => x.IsCommunity == (CommunityCheckBox.CheckState == CheckState.Indeterminate)).ToList();
             }
             if (UICheckBox.CheckState != System.Windows.Forms.CheckState.Checked)
             {

@@ -43,7 +43,7 @@ namespace ProfileStatsViewer.Tests
             {
                 var boxes = new (string Box, Func<Stat, bool> Flag)[] {
                     ("PerCharacterCheckBox", s => s.PerCharacter), ("ProfileCheckBox", s => s.IsProfile),
-                    ("AuthorityCheckBox", s => s.IsAuthority), ("StockMarketCheckBox", s => s.IsCommunity), ("UICheckBox", s => s.IsUi) };
+                    ("AuthorityCheckBox", s => s.IsAuthority), ("CommunityCheckBox", s => s.IsCommunity), ("UICheckBox", s => s.IsUi) };
                 foreach (var (name, flag) in boxes)
                 {
                     var box = form.Get<CheckBox>(name);
