@@ -457,7 +457,7 @@ namespace ProfileStatsViewer
             var onlineEnabledList = new List<string>();
 
 
-            var cultureInfo = new System.Globalization.CultureInfo("en-US", false).TextInfo;
+            var textInfo = new System.Globalization.CultureInfo("en-US", false).TextInfo;
             var category = "";
 
             try
@@ -542,7 +542,7 @@ namespace ProfileStatsViewer
                                         {
                                             category = "Infrastructure Test";
                                         }
-                                        category = cultureInfo.ToTitleCase(category);
+                                        category = textInfo.ToTitleCase(category);
                                     }
                                     break;
                             }
