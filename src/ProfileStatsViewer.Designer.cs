@@ -279,7 +279,7 @@ namespace ProfileStatsViewer
             return SortOrder.Descending;
         }
 
-        private void BindGridView(string sortOrder = null, bool ascending = true)
+        private void BindGridView(string sortColumn = null, bool ascending = true)
         {
             var list = modeSelect.SelectedIndex == 0 ? MPStats : SPStats;
 
@@ -326,9 +326,9 @@ namespace ProfileStatsViewer
                 }
             }
 
-            if (sortOrder != null)
+            if (sortColumn != null)
             {
-                CurrentSort = sortOrder;
+                CurrentSort = sortColumn;
                 CurrentSortAsc = ascending;
             }
             //sort
