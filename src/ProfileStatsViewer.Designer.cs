@@ -626,7 +626,8 @@ namespace ProfileStatsViewer
             SPStats = new List<Stat>();
             MPStats = new List<Stat>();
 
-            ParseAllStatsXML(false); modeSelect.SelectedIndex = 0;
+            ParseAllStatsXML(false);
+            modeSelect.SelectedIndex = 0;
             FilterBox.SelectedIndex = 0;
             BindGridView(null, true);
         }
