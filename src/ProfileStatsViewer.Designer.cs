@@ -44,7 +44,7 @@ namespace ProfileStatsViewer
             this.FilterText = new System.Windows.Forms.TextBox();
             this.FilterBox = new System.Windows.Forms.ComboBox();
             this.ClearFilterButton = new System.Windows.Forms.Button();
-            this.hashListBox = new System.Windows.Forms.TextBox();
+            this.hashTextBox = new System.Windows.Forms.TextBox();
             this.hashLabel = new System.Windows.Forms.Label();
             this.UICheckBox = new System.Windows.Forms.CheckBox();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
@@ -184,15 +184,15 @@ namespace ProfileStatsViewer
             this.ClearFilterButton.UseVisualStyleBackColor = true;
             this.ClearFilterButton.Click += new System.EventHandler(this.ClearFilterButton_Click);
             // 
-            // hashListBox
+            // hashTextBox
             // 
-            this.hashListBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
+            this.hashTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.hashListBox.Location = new System.Drawing.Point(96, 698);
-            this.hashListBox.Name = "hashListBox";
-            this.hashListBox.ReadOnly = true;
-            this.hashListBox.Size = new System.Drawing.Size(1349, 20);
-            this.hashListBox.TabIndex = 19;
+            this.hashTextBox.Location = new System.Drawing.Point(96, 698);
+            this.hashTextBox.Name = "hashTextBox";
+            this.hashTextBox.ReadOnly = true;
+            this.hashTextBox.Size = new System.Drawing.Size(1349, 20);
+            this.hashTextBox.TabIndex = 19;
             // 
             // hashLabel
             // 
@@ -225,7 +225,7 @@ namespace ProfileStatsViewer
             this.ClientSize = new System.Drawing.Size(1458, 730);
             this.Controls.Add(this.UICheckBox);
             this.Controls.Add(this.hashLabel);
-            this.Controls.Add(this.hashListBox);
+            this.Controls.Add(this.hashTextBox);
             this.Controls.Add(this.PerCharacterCheckBox);
             this.Controls.Add(this.reloadButton);
             this.Controls.Add(this.modeSelect);
@@ -258,7 +258,7 @@ namespace ProfileStatsViewer
         private System.Windows.Forms.TextBox FilterText;
         private System.Windows.Forms.ComboBox FilterBox;
         private System.Windows.Forms.Button ClearFilterButton;
-        private System.Windows.Forms.TextBox hashListBox;
+        private System.Windows.Forms.TextBox hashTextBox;
         private System.Windows.Forms.Label hashLabel;
         private System.Windows.Forms.CheckBox UICheckBox;
         string CurrentSort = "Name";
@@ -684,13 +684,13 @@ namespace ProfileStatsViewer
 
         private void dataGridView1_RowEnter(object sender, DataGridViewCellEventArgs e)
         {
-            hashListBox.Text = "";
+            hashTextBox.Text = "";
             var list = (dataGridView1.DataSource as List<Stat>);
             if (list != null)
             {
                 var stat = dataGridView1.Rows[e.RowIndex].DataBoundItem as Stat;
-                hashListBox.Text = stat.HashList.Aggregate((x, y) => x + ", " + y);
-                hashLabel.Text = hashListBox.Text.Contains(",") ? "Selected Hashes" : "Selected Hash";
+                hashTextBox.Text = stat.HashList.Aggregate((x, y) => x + ", " + y);
+                hashLabel.Text = hashTextBox.Text.Contains(",") ? "Selected Hashes" : "Selected Hash";
             }
         }
 

@@ -114,10 +114,10 @@ namespace ProfileStatsViewer.Tests
             {
                 var grid = form.Grid();
                 grid.CurrentCell = grid[0, 1];
-                Assert.Equal(form.MPStats[1].HashList.Single(), form.Get<TextBox>("hashListBox").Text);
+                Assert.Equal(form.MPStats[1].HashList.Single(), form.Get<TextBox>("hashTextBox").Text);
                 Assert.Equal("Selected Hash", form.Get<Label>("hashLabel").Text);
                 grid.CurrentCell = grid[0, 0];
-                Assert.Equal("-1258195502, " + form.MPStats[0].HashList[1], form.Get<TextBox>("hashListBox").Text);
+                Assert.Equal("-1258195502, " + form.MPStats[0].HashList[1], form.Get<TextBox>("hashTextBox").Text);
                 Assert.Equal("Selected Hashes", form.Get<Label>("hashLabel").Text);
             }
         }
