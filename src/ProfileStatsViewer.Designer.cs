@@ -103,7 +103,7 @@ namespace ProfileStatsViewer
             this.PerCharacterCheckBox.Text = "Per Character";
             this.PerCharacterCheckBox.ThreeState = true;
             this.PerCharacterCheckBox.UseVisualStyleBackColor = true;
-            this.PerCharacterCheckBox.CheckStateChanged += new System.EventHandler(this.PerCharacterCheckBox_CheckedChanged);
+            this.PerCharacterCheckBox.CheckStateChanged += new System.EventHandler(this.FlagCheckBox_CheckStateChanged);
             // 
             // ProfileCheckBox
             // 
@@ -117,7 +117,7 @@ namespace ProfileStatsViewer
             this.ProfileCheckBox.Text = "Profile";
             this.ProfileCheckBox.ThreeState = true;
             this.ProfileCheckBox.UseVisualStyleBackColor = true;
-            this.ProfileCheckBox.CheckStateChanged += new System.EventHandler(this.PerCharacterCheckBox_CheckedChanged);
+            this.ProfileCheckBox.CheckStateChanged += new System.EventHandler(this.FlagCheckBox_CheckStateChanged);
             // 
             // AuthorityCheckBox
             // 
@@ -131,7 +131,7 @@ namespace ProfileStatsViewer
             this.AuthorityCheckBox.Text = "Authoritative";
             this.AuthorityCheckBox.ThreeState = true;
             this.AuthorityCheckBox.UseVisualStyleBackColor = true;
-            this.AuthorityCheckBox.CheckStateChanged += new System.EventHandler(this.PerCharacterCheckBox_CheckedChanged);
+            this.AuthorityCheckBox.CheckStateChanged += new System.EventHandler(this.FlagCheckBox_CheckStateChanged);
             // 
             // CommunityCheckBox
             // 
@@ -145,7 +145,7 @@ namespace ProfileStatsViewer
             this.CommunityCheckBox.Text = "Community";
             this.CommunityCheckBox.ThreeState = true;
             this.CommunityCheckBox.UseVisualStyleBackColor = true;
-            this.CommunityCheckBox.CheckStateChanged += new System.EventHandler(this.PerCharacterCheckBox_CheckedChanged);
+            this.CommunityCheckBox.CheckStateChanged += new System.EventHandler(this.FlagCheckBox_CheckStateChanged);
             // 
             // FilterText
             // 
@@ -216,7 +216,7 @@ namespace ProfileStatsViewer
             this.UICheckBox.Text = "UI";
             this.UICheckBox.ThreeState = true;
             this.UICheckBox.UseVisualStyleBackColor = true;
-            this.UICheckBox.CheckStateChanged += new System.EventHandler(this.PerCharacterCheckBox_CheckedChanged);
+            this.UICheckBox.CheckStateChanged += new System.EventHandler(this.FlagCheckBox_CheckStateChanged);
             // 
             // ProfileStatsViewer
             // 
@@ -643,7 +643,7 @@ namespace ProfileStatsViewer
             BindGridView(null, true);
         }
 
-        private void PerCharacterCheckBox_CheckedChanged(object sender, EventArgs e)
+        private void FlagCheckBox_CheckStateChanged(object sender, EventArgs e)
         {
             BindGridView(null, true);
         }
