@@ -454,7 +454,7 @@ namespace ProfileStatsViewer
 
         private void ParseStatsXML(string path, string uiPath, List<Stat> stats)
         {
-            var onlineEnabledList = new List<string>();
+            var uiStatNames = new List<string>();
 
 
             var textInfo = new System.Globalization.CultureInfo("en-US", false).TextInfo;
@@ -478,7 +478,7 @@ namespace ProfileStatsViewer
                                 case System.Xml.XmlNodeType.Text:
                                     if (tr.NodeType == System.Xml.XmlNodeType.Element && (tr.Name == "stat"))
                                     {
-                                        onlineEnabledList.Add(tr["name"]);
+                                        uiStatNames.Add(tr["name"]);
                                     }
                                     continue;
                                 default:
@@ -529,7 +529,7 @@ namespace ProfileStatsViewer
                                             Convert.ToBoolean(tr["profile"]),
                                             Convert.ToBoolean(tr["ServerAuthoritative"]),
                                             Convert.ToBoolean(tr["community"]),                                            
-                                            onlineEnabledList.Contains(name),
+                                            uiStatNames.Contains(name),
                                             tr["Type"], tr["Comment"], category, min, max);
                                         stats.Add(stat);
                                     }
