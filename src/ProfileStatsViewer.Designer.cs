@@ -626,38 +626,38 @@ namespace ProfileStatsViewer
             SPStats = new List<Stat>();
             MPStats = new List<Stat>();
 
-            ParseAllStatsXML(false);
+            ParseAllStatsXML();
             modeSelect.SelectedIndex = 0;
             FilterBox.SelectedIndex = 0;
-            BindGridView(null, true);
+            BindGridView();
         }
 
         private void modeSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
-            BindGridView(null, true);
+            BindGridView();
         }
 
         private void reloadButton_Click(object sender, EventArgs e)
         {
             ParseAllStatsXML(true);
-            BindGridView(null, true);
+            BindGridView();
         }
 
         private void FlagCheckBox_CheckStateChanged(object sender, EventArgs e)
         {
-            BindGridView(null, true);
+            BindGridView();
         }
 
         private void FilterButton_Click(object sender, EventArgs e)
         {
-            BindGridView(null, true);
+            BindGridView();
         }
 
         private void FilterText_TextChanged(object sender, EventArgs e)
         {
             if (FilterText.Text.Trim().ToLower() != CurrentFilter)
             {
-                BindGridView(null, true);
+                BindGridView();
             }
         }
 
@@ -665,13 +665,13 @@ namespace ProfileStatsViewer
         {
             //only filter if there is already a filter set
             if (CurrentFilter != "")
-                BindGridView(null, true);
+                BindGridView();
         }
 
         private void ClearFilterButton_Click(object sender, EventArgs e)
         {
             FilterText.Text = "";
-            BindGridView(null, true);
+            BindGridView();
         }
 
         private void dataGridView1_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
